@@ -3,23 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using AldaVio.Interfaces;
-using VectorDraw.Professional.vdCollections;
 using AldaVio.HelperClasses;
 using System.IO;
-using AldaVio.Dialogs;
-using AldaVio.GlobalMenu.Dialogs;
-using AldaVio.GlobalMenu;
 using VectorDraw.Professional.vdObjects;
 using AldaVio.ProjectFile;
-using AldaVio.GlobalMenu.DBCheck.ReferenceCheck;
-using AldaVio.Reports;
-using AldaVio.ViewDirection.Drawing;
 using DevExpress.XtraBars;
 using AldaVio.SettingsForm;
 using AldaVio.ProjectFile.DAL;
 using DevExpress.XtraEditors;
-using DevExpress.Utils.Drawing;
-using DevExpress.XtraEditors.ViewInfo;
 namespace NickNamePointerPlugin
 {
     /// <summary>

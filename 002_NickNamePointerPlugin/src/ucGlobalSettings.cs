@@ -9,7 +9,6 @@ using AldaVio.SettingsForm;
 using DevExpress.XtraLayout;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.Mask;
 
 namespace NickNamePointerPlugin
 {

@@ -1,0 +1,50 @@
+using System.IO;
+using AldaVio.Interfaces;
+using AldaVio.HelperClasses;
+
+namespace NickNamePointerPlugin
+{
+    /// <summary>
+    /// ShowNickname and ShowDialog of the project's nnpo.ini [Settings], written as "True"/"False" so
+    /// that the link handler's bool.Parse reads them.
+    /// </summary>
+    public partial class ucProjectSettings : DevExpress.XtraEditors.XtraUserControl, ISettingsControlPanel
+    {
+        string fileName = "nnpo.ini";
+        public ucProjectSettings()
+        {
+            InitializeComponent();
+        }
+
+        public void GetSettings(AldaVio.Workspace ws)
+        {
+            bool value = false;
+            bool.TryParse(NextNosFileOps.GetSetting("ShowNickname", ws.CurrentProjectLocation.ProjectPath), out value);
+            this.checkEdit1.Checked = value;
+
+            bool.TryParse(NextNosFileOps.GetSetting("ShowDialog", ws.CurrentProjectLocation.ProjectPath), out value);
+            this.checkEdit2.Checked = value;
+        }
+
+        public void RestoreDefaults(AldaVio.Workspace ws)
+        {
+            Save(ws, false, true);
+        }
+
+        public void SaveSettings(AldaVio.Workspace ws)
+        {
+            Save(ws, this.checkEdit1.Checked, this.checkEdit2.Checked);
+        }
+
+        public void ShowHelp(AldaVio.Workspace ws)
+        {
+        }
+
+        private void Save(AldaVio.Workspace ws, bool showNickname, bool showDialog)
+        {
+            IniFile ini = new IniFile(Path.Combine(ws.CurrentProjectLocation.ProjectPath, fileName));
+            ini.IniWriteValue("Settings", "ShowNickname", showNickname.ToString());
+            ini.IniWriteValue("Settings", "ShowDialog", showDialog.ToString());
+        }
+    }
+}
