@@ -269,12 +269,22 @@ namespace AldaVio.HelperClasses
             foreach (string line in File.Exists(path) ? File.ReadAllLines(path) : new string[0])
             {
                 string t = line.Trim();
-                if (t.StartsWith("[") && t.EndsWith("]") && !sections.TryGetValue(t.Trim('[', ']'), out section))
-                    sections[t.Trim('[', ']')] = section = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+                if (t.StartsWith("[") && t.EndsWith("]"))
+                    section = Section(sections, t.Trim('[', ']'));
                 else if (section != null && t.Contains("="))
                     section[t.Substring(0, t.IndexOf('=')).Trim()] = t.Substring(t.IndexOf('=') + 1).Trim();
             }
             return sections;
+        }
+
+        /// <summary>
+        /// The keys of that section, added empty when the file has none.
+        /// </summary>
+        static Dictionary<string, string> Section(Dictionary<string, Dictionary<string, string>> sections, string name)
+        {
+            if (!sections.TryGetValue(name, out var keys))
+                sections[name] = keys = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            return keys;
         }
 
         void Write(Dictionary<string, Dictionary<string, string>> sections)
@@ -293,9 +303,7 @@ namespace AldaVio.HelperClasses
         public void IniWriteValue(string section, string key, string value)
         {
             var sections = Read();
-            if (!sections.ContainsKey(section))
-                sections[section] = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-            sections[section][key] = value;
+            Section(sections, section)[key] = value;
             Write(sections);
         }
 

@@ -2,7 +2,6 @@ using System.IO;
 using System.Windows.Forms;
 using AldaVio;
 using AldaVio.GlobalDataAccess;
-using AldaVio.SettingsForm;
 using Xunit;
 
 namespace Tests

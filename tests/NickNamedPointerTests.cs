@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Windows.Forms;
 using AldaVio;
@@ -17,12 +18,22 @@ namespace Tests
             return ws;
         }
 
+        /// <summary>
+        /// Accepts frmInput as it is, noting the letter and number it offered.
+        /// </summary>
+        static Action<Form> AcceptOffered(string[] offered) => f =>
+        {
+            offered[0] = f.All<TextBox>()[0].Text;
+            offered[1] = f.All<NumericUpDown>()[0].Value.ToString();
+            TestHost.Press("OK")(f);
+        };
+
         [Fact]
         public void LinkWritesNicknamesAndTheNextDesignationOntoBothPointers()
         {
             Workspace ws = Start();
-            string[] offered = null;
-            using (TestHost.Answer(TestHost.Type("S1"), f => { offered = new[] { f.All<TextBox>()[0].Text, f.All<NumericUpDown>()[0].Value.ToString() }; TestHost.Press("OK")(f); }))
+            string[] offered = new string[2];
+            using (TestHost.Answer(TestHost.Type("S1"), AcceptOffered(offered)))
                 Assert.Equal("PTR_A: NICKNAME CTRL, DES A-2\nPTR_B: NICKNAME S1, DES A-2", ws.Run(Link, 2));
             Assert.Equal(new[] { "A", "2" }, offered);
             Assert.Contains("Sheet1.dwg\tS1", File.ReadAllLines(Path.Combine(ws.CurrentProjectConnection, "Drawings.tsv")));
@@ -51,8 +62,8 @@ namespace Tests
         {
             Workspace ws = Start();
             ws.Ini("nnpo.ini").IniWriteValue("Settings", "NumberPart", "7");
-            string[] offered = null;
-            using (TestHost.Answer(TestHost.Press("OK"), f => { offered = new[] { f.All<TextBox>()[0].Text, f.All<NumericUpDown>()[0].Value.ToString() }; TestHost.Press("OK")(f); }))
+            string[] offered = new string[2];
+            using (TestHost.Answer(TestHost.Press("OK"), AcceptOffered(offered)))
             {
                 ws.Execute("LINK Sheet2.dwg PTR_A - PTR_B");
                 ws.Execute("LINK Sheet2.dwg PTR_A - PTR_B");
