@@ -235,9 +235,9 @@ namespace DevExpress.XtraEditors
         public event TokenEditValidateTokenEventHandler ValidateToken;
 
         /// <summary>
-        /// The names joined by EditValueSeparatorChar.
+        /// The names joined by EditValueSeparatorChar; null when there are none.
         /// </summary>
-        public object EditValue { get { return Text; } set { Text = Convert.ToString(value); } }
+        public object EditValue { get { return Text == "" ? null : Text; } set { Text = Convert.ToString(value); } }
 
         protected override void OnValidating(CancelEventArgs e)
         {

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using AldaVio;
+using AldaVio.HelperClasses;
 using DevExpress.XtraEditors;
 using Xunit;
 
@@ -32,6 +33,8 @@ namespace Tests
         public void LinkWritesNicknamesAndTheNextDesignationOntoBothPointers()
         {
             Workspace ws = Start();
+            // a project whose nnpo.ini was never saved takes the default settings and counter
+            File.Delete(Path.Combine(ws.CurrentProjectConnection, "nnpo.ini"));
             string[] offered = new string[2];
             using (TestHost.Answer(TestHost.Type("S1"), AcceptOffered(offered)))
                 Assert.Equal("PTR_A: NICKNAME CTRL, DES A-2\nPTR_B: NICKNAME S1, DES A-2", ws.Run(Link, 2));
@@ -58,18 +61,20 @@ namespace Tests
         }
 
         [Fact]
-        public void RelinkOffersThePointersOwnDesignationAndMovesTheCounterToIt()
+        public void RelinkOffersThePointersOwnDesignationKeepsItOnCancelAndLeavesTheCounter()
         {
             Workspace ws = Start();
             ws.Ini("nnpo.ini").IniWriteValue("Settings", "NumberPart", "7");
             string[] offered = new string[2];
-            using (TestHost.Answer(TestHost.Press("OK"), AcceptOffered(offered)))
+            using (TestHost.Answer(TestHost.Press("OK"), TestHost.Press("Cancel"), AcceptOffered(offered)))
             {
                 ws.Execute("LINK Sheet2.dwg PTR_A - PTR_B");
+                ws.Ini("nnpo.ini").IniWriteValue("Settings", "NumberPart", "20");
+                Assert.Equal("PTR_B: NICKNAME CTRL, DES A-8", ws.Run("LINK Sheet2.dwg PTR_A - PTR_B"));
                 ws.Execute("LINK Sheet2.dwg PTR_A - PTR_B");
             }
             Assert.Equal(new[] { "A", "8" }, offered);
-            Assert.Equal("8", ws.Ini("nnpo.ini").IniReadValue("Settings", "NumberPart"));
+            Assert.Equal("20", ws.Ini("nnpo.ini").IniReadValue("Settings", "NumberPart"));
         }
 
         [Theory]
@@ -85,10 +90,18 @@ namespace Tests
         }
 
         [Fact]
-        public void GlobalPanelSavesReadsBackAndRestoresTheInsertNames()
+        public void GlobalPanelAddsChosenBlocksSavesReadsBackAndRestoresTheInsertNames()
         {
             Workspace ws = TestHost.Start();
-            using (TestHost.Answer(f => { f.Panel("Global - Nicknamed Pointer Settings").All<TokenEdit>()[0].EditValue = "PTR_A;PTR_B"; TestHost.Press("OK")(f); }))
+            Directory.CreateDirectory(Paths.GetSupportPath("%BLOCKS%"));
+            foreach (string block in new[] { "PTR_A.dwg", "PTR_B.dwg" })
+                File.WriteAllText(Path.Combine(Paths.GetSupportPath("%BLOCKS%"), block), "");
+            using (TestHost.Answer(f =>
+            {
+                using (TestHost.Answer(d => { d.All<ComboBox>()[1].Text = "\"PTR_A.dwg\" \"PTR_B.dwg\""; TestHost.Press("Open")(d); }))
+                    f.Panel("Global - Nicknamed Pointer Settings").All<Button>()[0].PerformClick();
+                TestHost.Press("OK")(f);
+            }))
                 ws.Execute("SETTINGS");
             Assert.Equal("PTR_A;PTR_B", TestHost.GlobalIni().IniReadValue("GlobalSettings", "InsertNames"));
 
@@ -102,7 +115,7 @@ namespace Tests
                 TestHost.Press("OK")(f);
             }))
                 ws.Execute("SETTINGS");
-            Assert.Equal(new[] { "PTR_A;PTR_B 2", "" }, shown);
+            Assert.Equal(new[] { "PTR_A;PTR_B 2", null }, shown);
             Assert.Equal("", TestHost.GlobalIni().IniReadValue("GlobalSettings", "InsertNames"));
         }
 

@@ -205,14 +205,16 @@ namespace NickNamePointerPlugin
             // we need the "ShowNickname" and the "ShowDialog" status
             string fileNameWithPath2 = System.IO.Path.Combine(MyWS.CurrentProjectLocation.ProjectPath, projectSettingsfileName);
 
-            // These settings come from the project's nnpo.ini, not the global one. bool.Parse
-            // throws if ShowNickname or ShowDialog is missing or not "True"/"False", so both keys
-            // must exist before any wire is linked.
+            // These settings come from the project's nnpo.ini, not the global one. A missing or
+            // unreadable key takes the project panel's default: ShowNickname off, ShowDialog on.
             IniFile iniNNPO = new IniFile(fileNameWithPath2);
             string sShowNickname = iniNNPO.IniReadValue("Settings", "ShowNickname");
-            bool bShowNickname = bool.Parse(sShowNickname);
+            bool bShowNickname;
+            bool.TryParse(sShowNickname, out bShowNickname);
 
-            bool bShowInputDialog = bool.Parse(iniNNPO.IniReadValue("Settings", "ShowDialog"));
+            bool bShowInputDialog;
+            if (!bool.TryParse(iniNNPO.IniReadValue("Settings", "ShowDialog"), out bShowInputDialog))
+                bShowInputDialog = true;
 
 
             // Confirm the Source Drawings Nick Name
@@ -364,6 +366,7 @@ namespace NickNamePointerPlugin
 
                     DES = nn.ToString();
                 }
+                f.Dispose();
             }
             else
             {
@@ -376,12 +379,13 @@ namespace NickNamePointerPlugin
                 //Read up the current DES values if available
                 string[] bits = DES.Split('-');
 
-                // Only a value of the form "letter-number" is reused. Convert.ToInt32 throws if
-                // the part after the dash is not an integer.
-                if (bits.Length == 2)
+                // Only a value of the form "letter-number" is reused; any other value starts at the
+                // project defaults.
+                int number;
+                if (bits.Length == 2 && int.TryParse(bits[1], out number))
                 {
                     f.TheLetterPart = bits[0];
-                    f.TheNumberPart = Convert.ToInt32(bits[1]); 
+                    f.TheNumberPart = number; 
                 }
                 else
                 {
@@ -393,10 +397,10 @@ namespace NickNamePointerPlugin
                 }
 
                 //Ask the user for a custom value. (or to accept the default)
+                // Cancel keeps the pointers' existing DES.
                 if (f.ShowDialog() == DialogResult.Cancel)
                 {
                     NextNosFileOps.RevertNextNos(MyWS, nn);
-                    DES = "";
                 }
                 else
                 {
@@ -404,13 +408,14 @@ namespace NickNamePointerPlugin
                     nn.Alpha = f.TheLetterPart;
                     nn.No = f.TheNumberPart;
 
-                    // The counter is set to the value the user accepted, not advanced beyond it.
-                    // Relinking with an existing DES therefore moves the project counter to that
-                    // value.
-                    NextNosFileOps.SaveNextNos(MyWS, nn);
+                    // The counter is set to a new value the user accepted, not advanced beyond it.
+                    // Accepting the pointers' existing DES leaves the project counter where it is.
+                    if (nn.ToString() != DES)
+                        NextNosFileOps.SaveNextNos(MyWS, nn);
 
                     DES = nn.ToString();
                 }
+                f.Dispose();
    
 
             

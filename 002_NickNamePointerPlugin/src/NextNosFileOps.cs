@@ -46,7 +46,11 @@ namespace NickNamePointerPlugin
             if(IncrementAlpha)
             {
                 ascval++;
-                nn.Alpha = ((char)ascval).ToString();
+                // Only the last letter moves on, and past Z (or z) a letter is added: Z, ZA, ZB...
+                if (ascval == 'Z' + 1 || ascval == 'z' + 1)
+                    nn.Alpha = nn.Alpha + (char)(ascval - 26);
+                else
+                    nn.Alpha = nn.Alpha.Substring(0, nn.Alpha.Length - 1) + ((char)ascval).ToString();
                 nn.No = 1;
                 // Moving to a new letter is written to the file at once, so a later Revert is
                 // needed to undo it.

@@ -90,8 +90,8 @@ namespace NickNamePointerPlugin
 
       
 
-            // EditValue can be null when nothing has been set, and ToString would then throw.
-            ini.IniWriteValue("GlobalSettings", "InsertNames", this.tokenEdit1.EditValue.ToString());
+            // EditValue can be null when nothing has been set; Convert.ToString then gives "".
+            ini.IniWriteValue("GlobalSettings", "InsertNames", Convert.ToString(this.tokenEdit1.EditValue));
 
         }
 
@@ -117,7 +117,7 @@ namespace NickNamePointerPlugin
             if (ofd.ShowDialog(this) == DialogResult.Cancel)
                 return;
 
-            string v = this.tokenEdit1.EditValue.ToString();
+            string v = Convert.ToString(this.tokenEdit1.EditValue);
 
             foreach (string filename in ofd.FileNames)
             {
@@ -129,9 +129,8 @@ namespace NickNamePointerPlugin
 
                     this.tokenEdit1.Properties.Tokens.Add(t);
            
-                    // Each name is added with a leading ';'. When the existing value is empty this
-                    // produces a leading separator, which later splits into an empty name.
-                    v = v + string.Format(";{0}",bname);
+                    // Each name is added with a leading ';', except the first one of an empty value.
+                    v = v == "" ? bname : v + string.Format(";{0}",bname);
                 }
 
               

@@ -22,8 +22,8 @@ namespace NickNamePointerPlugin
             bool.TryParse(NextNosFileOps.GetSetting("ShowNickname", ws.CurrentProjectLocation.ProjectPath), out value);
             this.checkEdit1.Checked = value;
 
-            bool.TryParse(NextNosFileOps.GetSetting("ShowDialog", ws.CurrentProjectLocation.ProjectPath), out value);
-            this.checkEdit2.Checked = value;
+            // a missing ShowDialog shows the dialog, as the link handler does
+            this.checkEdit2.Checked = !bool.TryParse(NextNosFileOps.GetSetting("ShowDialog", ws.CurrentProjectLocation.ProjectPath), out value) || value;
         }
 
         public void RestoreDefaults(AldaVio.Workspace ws)
