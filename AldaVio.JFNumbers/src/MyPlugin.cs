@@ -88,8 +88,8 @@ namespace AldaVio.JFNumbers
             // Every path after this point must call HideWaitForm before returning.
             ws.MainForm.ShowWaitForm();
 
-            // get the entered prefix by the user
-            string prefix = SettingsUtilities.GetProjectSetting(SettingsPaths.Projects, "WCJFNO_FMT_STRING", "{2}{3}",ws);
+            // get the cable number format entered by the user
+            string format = SettingsUtilities.GetProjectSetting(SettingsPaths.Projects, "WCJFNO_FMT_STRING", "{2}{3}",ws);
 
             // Defaults are source wins, destination does not. A stored value that doesn't parse as
             // a bool counts as false.
@@ -178,11 +178,11 @@ namespace AldaVio.JFNumbers
                    // Placeholders are {0} signal type, {1} the signal type's cable prefix, {2}
                    // system and {3} pin. With the default "{2}{3}", system "JF1" and pin "12" give
                    // "JF112".
-                   e.AddedCable.CableNo=string.Format(prefix, e.AddedCable.SignalType,st.CableNoPrefix,e.AddedCable.SRCSys,e.AddedCable.SRCPin);
+                   e.AddedCable.CableNo=string.Format(format, e.AddedCable.SignalType,st.CableNoPrefix,e.AddedCable.SRCSys,e.AddedCable.SRCPin);
                 }
                 else
                 {
-                    e.AddedCable.CableNo = string.Format(prefix, e.AddedCable.SignalType, st.CableNoPrefix, e.AddedCable.DestSys, e.AddedCable.DestPin);
+                    e.AddedCable.CableNo = string.Format(format, e.AddedCable.SignalType, st.CableNoPrefix, e.AddedCable.DestSys, e.AddedCable.DestPin);
                         
                 }
 

@@ -19,8 +19,8 @@ namespace NickNamePointerPlugin
     /// </summary>
     public class MyPlugin : AldaVio.Interfaces.IPluginCore  
     {
-        AldaVio.SettingsForm.SettingsPanelItem spi1;
-        AldaVio.SettingsForm.SettingsPanelItem spi2;
+        AldaVio.SettingsForm.SettingsPanelItem spiGlobal;
+        AldaVio.SettingsForm.SettingsPanelItem spiProject;
         private BarCheckItem bci = null;
         private BarItemLink bil = null;
         string projectSettingsfileName = "nnpo.ini";
@@ -47,13 +47,13 @@ namespace NickNamePointerPlugin
 
             // Add my settings plugin to global settings form
 
-            spi1 = new SettingsPanelItem(typeof(ucGlobalSettings), "Global - Nicknamed Pointer Settings", "Application", NickNamedPointerPlugin.Properties.Resources.gear);
+            spiGlobal = new SettingsPanelItem(typeof(ucGlobalSettings), "Global - Nicknamed Pointer Settings", "Application", NickNamedPointerPlugin.Properties.Resources.gear);
             // Settings panels live in a shared container that outlasts this plug-in. Matching on
             // caption stops a second Load from adding a duplicate panel.
             bool found = false;
             foreach (AldaVio.SettingsForm.SettingsPanelItem item in AldaVio.SettingsForm.SettingsPanelItemsContainer.SettingsPanelItems)
             {
-                if (item.Caption == spi1.Caption)
+                if (item.Caption == spiGlobal.Caption)
                 {
                     found = true;
                     break;
@@ -63,16 +63,16 @@ namespace NickNamePointerPlugin
 
             if (found == false)
             {
-                AldaVio.SettingsForm.SettingsPanelItemsContainer.SettingsPanelItems.Add(spi1);
+                AldaVio.SettingsForm.SettingsPanelItemsContainer.SettingsPanelItems.Add(spiGlobal);
             }
 
             // Add my settings plugin to drawings settings form
-            spi2 = new SettingsPanelItem(typeof(ucProjectSettings), "Project - Nicknamed Pointer Settings", "Project", NickNamedPointerPlugin.Properties.Resources.gear);
+            spiProject = new SettingsPanelItem(typeof(ucProjectSettings), "Project - Nicknamed Pointer Settings", "Project", NickNamedPointerPlugin.Properties.Resources.gear);
 
             found = false;
             foreach (AldaVio.SettingsForm.SettingsPanelItem item in AldaVio.SettingsForm.SettingsPanelItemsContainer.SettingsPanelItems)
             {
-                if (item.Caption == spi2.Caption)
+                if (item.Caption == spiProject.Caption)
                 {
                     found = true;
                     break;
@@ -82,7 +82,7 @@ namespace NickNamePointerPlugin
 
             if (found == false)
             {
-                AldaVio.SettingsForm.SettingsPanelItemsContainer.SettingsPanelItems.Add(spi2);
+                AldaVio.SettingsForm.SettingsPanelItemsContainer.SettingsPanelItems.Add(spiProject);
             }
 
             // Add my event for linking pointers.
@@ -133,14 +133,14 @@ namespace NickNamePointerPlugin
             string globalsettingsfileName = "nnpo.ini";
             // The insert-name list is per user, not per project. It comes from nnpo.ini under the
             // app-data Plugins folder, and the folder is created on first use.
-            string tempFolder = Paths.GetAppDataDir();
-            tempFolder = System.IO.Path.Combine(tempFolder, "Plugins\\Nick Named Pointers");
-            if (System.IO.Directory.Exists(tempFolder) == false)
+            string settingsFolder = Paths.GetAppDataDir();
+            settingsFolder = System.IO.Path.Combine(settingsFolder, "Plugins\\Nick Named Pointers");
+            if (System.IO.Directory.Exists(settingsFolder) == false)
             {
-                System.IO.Directory.CreateDirectory(tempFolder);
+                System.IO.Directory.CreateDirectory(settingsFolder);
             }
             List<string> insertNames = new List<string>();
-            string fileNameWithPath = System.IO.Path.Combine(tempFolder, globalsettingsfileName);
+            string fileNameWithPath = System.IO.Path.Combine(settingsFolder, globalsettingsfileName);
             IniFile ini = new IniFile(fileNameWithPath);
             //Read all the INSERT names from the global section, and store in a collection. 
 
@@ -203,11 +203,11 @@ namespace NickNamePointerPlugin
 
             // Get the current project settings from the nnpo.ini file
             // we need the "ShowNickname" and the "ShowDialog" status
-            string fileNameWithPath2 = System.IO.Path.Combine(MyWS.CurrentProjectLocation.ProjectPath, projectSettingsfileName);
+            string projectFileNameWithPath = System.IO.Path.Combine(MyWS.CurrentProjectLocation.ProjectPath, projectSettingsfileName);
 
             // These settings come from the project's nnpo.ini, not the global one. A missing or
             // unreadable key takes the project panel's default: ShowNickname off, ShowDialog on.
-            IniFile iniNNPO = new IniFile(fileNameWithPath2);
+            IniFile iniNNPO = new IniFile(projectFileNameWithPath);
             string sShowNickname = iniNNPO.IniReadValue("Settings", "ShowNickname");
             bool bShowNickname;
             bool.TryParse(sShowNickname, out bShowNickname);

@@ -113,7 +113,7 @@ namespace NickNamePointerPlugin
             this.tokenEdit1.Size = new System.Drawing.Size(1040, 110);
             this.tokenEdit1.StyleController = this.layoutControl1;
             this.tokenEdit1.TabIndex = 4;
-            this.tokenEdit1.ValidateToken += new DevExpress.XtraEditors.TokenEditValidateTokenEventHandler(this.textEdit1_ValidateToken);
+            this.tokenEdit1.ValidateToken += new DevExpress.XtraEditors.TokenEditValidateTokenEventHandler(this.tokenEdit1_ValidateToken);
             // 
             // simpleButton1
             // 

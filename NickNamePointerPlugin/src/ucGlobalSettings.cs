@@ -28,13 +28,13 @@ namespace NickNamePointerPlugin
             // Read all the INSERT names from the file and add them to the tokenedit control
 
 
-            string tempFolder = Paths.GetAppDataDir();
-            tempFolder = System.IO.Path.Combine(tempFolder, "Plugins\\Nick Named Pointers");
-            if (System.IO.Directory.Exists(tempFolder) == false)
+            string settingsFolder = Paths.GetAppDataDir();
+            settingsFolder = System.IO.Path.Combine(settingsFolder, "Plugins\\Nick Named Pointers");
+            if (System.IO.Directory.Exists(settingsFolder) == false)
             {
-                System.IO.Directory.CreateDirectory(tempFolder);
+                System.IO.Directory.CreateDirectory(settingsFolder);
             }
-            string fileNameWithPath = System.IO.Path.Combine(tempFolder, fileName);
+            string fileNameWithPath = System.IO.Path.Combine(settingsFolder, fileName);
 
             IniFile ini = new IniFile(fileNameWithPath);
 
@@ -58,13 +58,13 @@ namespace NickNamePointerPlugin
         public void RestoreDefaults(AldaVio.Workspace ws)
         {
    
-            string tempFolder = Paths.GetAppDataDir();
-            tempFolder = System.IO.Path.Combine(tempFolder, "Plugins\\Nick Named Pointers");
-            if (System.IO.Directory.Exists(tempFolder) == false)
+            string settingsFolder = Paths.GetAppDataDir();
+            settingsFolder = System.IO.Path.Combine(settingsFolder, "Plugins\\Nick Named Pointers");
+            if (System.IO.Directory.Exists(settingsFolder) == false)
             {
-                System.IO.Directory.CreateDirectory(tempFolder);
+                System.IO.Directory.CreateDirectory(settingsFolder);
             }
-            string fileNameWithPath = System.IO.Path.Combine(tempFolder, fileName);
+            string fileNameWithPath = System.IO.Path.Combine(settingsFolder, fileName);
             IniFile ini = new IniFile(fileNameWithPath);
             // All defaults are written into the per-user file, replacing the stored insert list.
             ini.IniWriteAllDefaults();
@@ -76,15 +76,15 @@ namespace NickNamePointerPlugin
             // Write all the INSERT names to  the file
 
 
-            string tempFolder = Paths.GetAppDataDir();
-            tempFolder = System.IO.Path.Combine(tempFolder, "Plugins\\Nick Named Pointers");
-            if (System.IO.Directory.Exists(tempFolder) == false)
+            string settingsFolder = Paths.GetAppDataDir();
+            settingsFolder = System.IO.Path.Combine(settingsFolder, "Plugins\\Nick Named Pointers");
+            if (System.IO.Directory.Exists(settingsFolder) == false)
             {
-                System.IO.Directory.CreateDirectory(tempFolder);
+                System.IO.Directory.CreateDirectory(settingsFolder);
             }
 
 
-            string fileNameWithPath = System.IO.Path.Combine(tempFolder, fileName);
+            string fileNameWithPath = System.IO.Path.Combine(settingsFolder, fileName);
             IniFile ini = new IniFile(fileNameWithPath);
           
 
@@ -140,7 +140,7 @@ namespace NickNamePointerPlugin
             
         }
 
-        private void textEdit1_ValidateToken(object sender, TokenEditValidateTokenEventArgs e)
+        private void tokenEdit1_ValidateToken(object sender, TokenEditValidateTokenEventArgs e)
         {
             // Any text typed in is accepted as a token, so names that are not in the file list can
             // be added.
