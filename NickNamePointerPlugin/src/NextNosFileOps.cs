@@ -42,7 +42,7 @@ namespace NickNamePointerPlugin
 
             // Increment the alpha here if required (for a new wire)
 
-            int ascval = nn.Alpha.Substring(nn.Alpha.Length-1, 1)[0];
+            int ascval = nn.Alpha[nn.Alpha.Length - 1];
             if(IncrementAlpha)
             {
                 ascval++;

@@ -6,7 +6,7 @@ namespace NickNamePointerPlugin
 {
     /// <summary>
     /// ShowNickname and ShowDialog of the project's nnpo.ini [Settings], written as "True"/"False" so
-    /// that the link handler's bool.Parse reads them.
+    /// that the link handler's bool.TryParse reads them.
     /// </summary>
     public partial class ucProjectSettings : DevExpress.XtraEditors.XtraUserControl, ISettingsControlPanel
     {
